@@ -10,6 +10,7 @@ namespace XMLExporter
         {
             InitializeComponent();
 			this.myConverter = converter;
+			UpdateControle();
         }
 
 		private void comboBox1_TextChanged(object sender, EventArgs e)
@@ -20,11 +21,31 @@ namespace XMLExporter
 		{
 		}
 
-		public void UpdateControle()
+		public Control GetSettingControle()
+		{
+			return this;
+		}
+
+		/// <summary>
+		/// 入力のたびにパラメータへ書き込んでいるので、ここで適用するものはない
+		/// </summary>
+		public bool ApplySetting()
+		{
+			return true;
+		}
+
+		public bool ResetSetting()
+		{
+			this.myConverter.Parameter = new XMLExporterParameter();
+			return true;
+		}
+
+		public bool UpdateControle()
 		{
 			this.filenameInput.Text = this.myConverter.Parameter.Target;
 			// This cast holds because the Parameter setter stores only XMLExporterParameter.
 			this.XSLTFilename.Text = ((XMLExporterParameter)this.myConverter.Parameter).XSLTFilename;
+			return true;
 		}
 
 		private void filenameInput_TextChanged(object sender, EventArgs e)

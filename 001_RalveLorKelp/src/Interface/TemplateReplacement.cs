@@ -54,8 +54,7 @@ namespace RalveLor.Kelp.Interface
             Add("OUTLINE(-1)",      "出力する一つ上のレベルアウトラインタイトル",    new TemplateReplacementSet.ReplaceProc(replaceOutline_1));      // 一つ上のレベルのアウトラインタイトル
             Add("OUTLINE(-2)",      "出力する二つ上のレベルのアウトラインタイトル",  new TemplateReplacementSet.ReplaceProc(replaceOutline_2));      // 二つ上のレベルのアウトラインタイトル
             Add("OUTLINE(-3)",      "出力する三つ上のレベルのアウトラインタイトル",  new TemplateReplacementSet.ReplaceProc(replaceOutline_3));      // 三つ上のレベルのアウトラインタイトル
-            // Goes up four levels, as replaceOutline_4 passes 4.
-            Add("OUTLINE(-4)",      "出力する三つ上のレベルのアウトラインタイトル",  new TemplateReplacementSet.ReplaceProc(replaceOutline_4));      // 四つ上のレベルのアウトラインタイトル
+            Add("OUTLINE(-4)",      "出力する四つ上のレベルのアウトラインタイトル",  new TemplateReplacementSet.ReplaceProc(replaceOutline_4));      // 四つ上のレベルのアウトラインタイトル
             Add("OUTLINE(PREV)",    "出力するレベルの、前ブロックのアウトラインタイトル",   new TemplateReplacementSet.ReplaceProc(replaceOutlinePrev));        // 出力するレベルと同じ階層で、一つ前ブロックの階層のアウトラインタイトル
             Add("OUTLINE(NEXT)",    "出力するレベルの、次ブロックのアウトラインタイトル",   new TemplateReplacementSet.ReplaceProc(replaceOutlineNext));        // 出力するレベルと同じ階層で、一つ先ブロックの階層のアウトラインタイトル
         }

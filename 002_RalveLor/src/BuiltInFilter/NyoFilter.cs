@@ -1,7 +1,6 @@
 using System;
 using RalveLor.Kelp;
 using RalveLor.Kelp.Interface;
-using RalveLor.Kelp.Util.KelpMemory;
 using RalveLor.Kelp.ClassBase;
 
 namespace RalveLor.BuiltInFilter

@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
 using RalveLor.Kelp;
 using RalveLor.Kelp.ClassBase;
 using RalveLor.Kelp.Interface;
-using RalveLor.Kelp.Util.KelpMemory;
 
 namespace RalveLor.BuiltInFilter
 {
