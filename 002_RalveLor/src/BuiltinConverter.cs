@@ -29,6 +29,7 @@ namespace RalveLor
 			// loading of older project files.
 			list.Add( new NyoFilter() );    // にょフィルタ
 			list.Add( new PericaFilter() );  // ペリカフィルタ
+			list.Add( new ReplaceStrTxtFilter() );  // ReplaceStr.txtフィルタ
 		}
 		
 		/// <summary>

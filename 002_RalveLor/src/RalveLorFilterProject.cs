@@ -127,6 +127,7 @@ namespace RalveLor
 	
 	// 識別子とパラメータのペア
 	[Serializable]
+	[XmlInclude(typeof(RalveLor.BuiltInFilter.ReplaceStrTxtFilterParameter))]
 	public class FilterProjectDescripter
 	{
 		public Guid Filter { get; set; }

@@ -37,6 +37,39 @@ namespace RalveLor.BuiltInFilter
 			
 			return this.settings;
 		}
+
+		/// <summary>
+		/// 置き換え規則の一覧（ファイルに書かれた順）
+		/// </summary>
+		protected List<KeyValuePair<string, string>> rules;
+
+		protected override bool preprocess()
+		{
+			// ReplaceStr.txtは一行に一規則、置き換える文字列とタブと置き換え後の文字列。
+			// タブの無い行と、置き換える文字列が空の行は規則ではない。ファイルが無いときは何も置き換えない。
+			rules = new List<KeyValuePair<string, string>>();
+			if( File.Exists( this.TypedParameter.ReplaceStrTxtFile ) )
+			{
+				foreach( string line in File.ReadAllLines( this.TypedParameter.ReplaceStrTxtFile, Encoding.UTF8 ) )
+				{
+					int tab = line.IndexOf( '\t' );
+					if( tab > 0 )
+					{
+						rules.Add( new KeyValuePair<string, string>( line.Substring( 0, tab ), line.Substring( tab + 1 ) ) );
+					}
+				}
+			}
+			return base.preprocess();
+		}
+
+		protected override bool replaceExecute( StringNode node )
+		{
+			foreach( var rule in rules )
+			{
+				node.Content = node.Content.Replace( rule.Key, rule.Value );
+			}
+			return true;
+		}
 	}
 	
 	/// <summary>
