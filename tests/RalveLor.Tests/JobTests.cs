@@ -195,7 +195,7 @@ public class JobTests
     public void TextExportReadsBackAsTheSameTree()
     {
         Block imported = Sample.Import("!Doc\n*One\nSay {漢字(かんじ)} +em| \\{x\\}-y.\n-a\n--b\n+c\n|*h|x|\n----------------\n**Sub\n");
-        var exporter = converter.Exporters.OfType<RalveLorTextExporter>().First();
+        var exporter = Converter<RalveLorTextExporter>();
         string file = Path.Combine(Sample.NewDir(), "out.txt");
 
         converter.ApplyExporterParameter(exporter, file);
@@ -208,7 +208,7 @@ public class JobTests
     public void DescriptionExportWritesTheIndentedTree()
     {
         Sample.Import("!Doc\nA\n");
-        var exporter = converter.Exporters.OfType<RalveLorDescriptionExporter>().First();
+        var exporter = Converter<RalveLorDescriptionExporter>();
         string file = Path.Combine(Sample.NewDir(), "out.txt");
 
         converter.ApplyExporterParameter(exporter, file);

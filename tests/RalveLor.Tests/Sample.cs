@@ -35,13 +35,6 @@ static class Sample
         return converter.LoadedBlock;
     }
 
-    public static string Describe(Block block)
-    {
-        var sb = new StringBuilder();
-        block.Description(sb, " ", "");
-        return sb.ToString().Replace(Environment.NewLine, "\n");
-    }
-
     public static T Find<T>(Control parent, string name) where T : Control
     {
         return (T)parent.Controls.Find(name, true)[0];
