@@ -188,6 +188,8 @@ public class JobTests
         Assert.Contains("<a href=\"file_2.html\">| 次へ</a>", first);
         Assert.Contains("<link rel=\"prev\" href=\"file_1.html\"/>", second);
         Assert.Contains("<a href=\"file_1.html\">前へ |</a>", second);
+        Assert.DoesNotContain("rel=\"next\"", second);
+        Assert.DoesNotContain("次へ", second);
         Assert.Equal(2, Directory.GetFiles(dir).Length);
     }
 

@@ -100,11 +100,14 @@ namespace RalveLor.Kelp.Interface
             // Lazy match, so "${A}${B}" gives two tags rather than one tag "A}${B".
             Regex reg = new Regex(@"\$\{(.+?)\}");
 
-            // Stored in a field because MatchEvaluator takes only the match; nested Replace calls
-            // overwrite it.
+            // Stored in a field because MatchEvaluator takes only the match; the caller's block is
+            // put back afterwards, so a nested Replace does not change it.
+            Block previous = currentBlock;
             currentBlock = current;
 
-            return reg.Replace(template, new MatchEvaluator(evaluator));
+            string result = reg.Replace(template, new MatchEvaluator(evaluator));
+            currentBlock = previous;
+            return result;
         }
 
         /// <summary>
