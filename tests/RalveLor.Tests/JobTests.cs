@@ -155,6 +155,20 @@ public class JobTests
     }
 
     [Fact]
+    public void FilterSettingDialogShowsAParameterLoadedAfterIt()
+    {
+        var filter = new ReplaceStrTxtFilter();
+        var dialog = new FilterSetting(filter);
+        string rules = Path.Combine(Sample.NewDir(), "rules.txt");
+
+        filter.Parameter = new ReplaceStrTxtFilterParameter { ReplaceStrTxtFile = rules };
+
+        Assert.Equal(rules, Sample.Find<TextBox>(dialog, "txtFilename").Text);
+        dialog.OK();
+        Assert.Equal(rules, filter.TypedParameter.ReplaceStrTxtFile);
+    }
+
+    [Fact]
     public void MenuFilterApplyShowsTheFilteredTree()
     {
         var form = new CrossConverterForm();

@@ -39,6 +39,17 @@ namespace RalveLor.BuiltInFilter
 		}
 
 		/// <summary>
+		/// パラメータが差し替えられたら設定パネルの表示も更新する
+		/// </summary>
+		protected override void ParameterUpdated()
+		{
+			if( this.settings != null )
+			{
+				this.settings.UpdateControle();
+			}
+		}
+
+		/// <summary>
 		/// 置き換え規則の一覧（ファイルに書かれた順）
 		/// </summary>
 		protected List<KeyValuePair<string, string>> rules;

@@ -142,6 +142,7 @@ namespace RalveLor.BuiltInFilter
 		// 現在のパラメータをコントロールに表示する
 		public bool UpdateControle()
 		{
+			this.param = this.owner.TypedParameter;
 			this.showParams();
 			return true;
 		}
