@@ -625,6 +625,7 @@ namespace RalveLor
 			this.mnuHelpVersion.Name = "mnuHelpVersion";
 			this.mnuHelpVersion.Size = new System.Drawing.Size(155, 22);
 			this.mnuHelpVersion.Text = "バージョン情報(&V)";
+			this.mnuHelpVersion.Click += new System.EventHandler(this.mnuHelpVersion_Click);
 			// 
 			// filterSelector
 			// 

@@ -477,6 +477,10 @@ namespace RalveLor
 		{
 			btnApplyFilter_Click(null, null);
 		}
+		private void mnuHelpVersion_Click(object sender, EventArgs e)
+		{
+			MessageBox.Show(this.Text + " ver." + GetType().Assembly.GetName().Version, this.Text);
+		}
 
 		private void cmenuDocTreeLoaded_Click(object sender, EventArgs e)
 		{
