@@ -7,6 +7,7 @@ using RalveLor.BuiltInExporter;
 using RalveLor.BuiltInFilter;
 using RalveLor.Controls;
 using RalveLor.Kelp;
+using RalveLor.Kelp.ClassBase;
 using RalveLor.Kelp.Interface;
 using Xunit;
 
@@ -111,6 +112,13 @@ public class JobTests
 
         Assert.Equal("@SECTION{@HEADING{Doc}@PARAGRAPH{100ペリカですにょ。}}", converter.FilterdBlock.ToString());
         Assert.Equal("@SECTION{@HEADING{Doc}@PARAGRAPH{100円です。}}", converter.LoadedBlock.ToString());
+        Assert.False(converter.FilterBlock(new IKelpFilter[] { new FailingFilter(), Converter<NyoFilter>() }));
+    }
+
+    class FailingFilter : StandardStringNodeReplaceFilter
+    {
+        public FailingFilter() : base("fail", Guid.NewGuid()) { }
+        protected override bool replaceExecute(StringNode node) { return false; }
     }
 
     [Fact]

@@ -28,8 +28,7 @@ namespace RalveLor.Kelp.ClassBase
             result &= postprocess();
 
 
-            // The combined result is computed but true is returned regardless of it.
-            return true;
+            return result;
         }
 
         /// <summary>
