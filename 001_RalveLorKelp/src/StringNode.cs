@@ -47,9 +47,8 @@ namespace RalveLor.Kelp {
         /// </summary>
         /// <returns></returns>
         public override string GetContent() {
-            // May return null when the node was made with the default constructor and no content
-            // was set.
-            return Content;
+            // A node made with the default constructor and no content set gives an empty string.
+            return Content ?? "";
         }
 
         /// <summary>

@@ -270,8 +270,12 @@ namespace RalveLor
 		{
 			IKelpImporter imp = (cmbImporter.SelectedItem as importerDescripter).Importer;
 			// The dialog filter becomes the importer's pattern followed by the all-files entry.
-			// FilterIndex is 1-based, so 1 preselects the importer's own pattern.
-			openFileDialog.Filter = imp.SelecterFilter + "|" + AllFileWildcard;
+			// FilterIndex is 1-based, so 1 preselects the importer's own pattern. An importer with
+			// no filter gets only the all-files entry, as the exporter does.
+			openFileDialog.Filter =
+				string.IsNullOrEmpty(imp.SelecterFilter) ?
+					AllFileWildcard :
+					imp.SelecterFilter + "|" + AllFileWildcard;
 			openFileDialog.FilterIndex = 1;
 		}
 
@@ -345,7 +349,10 @@ namespace RalveLor
 			saveFileDialog.FilterIndex = 1;
 			if (saveFileDialog.ShowDialog() == DialogResult.OK)
 			{
-				SaveProject(saveFileDialog.FileName);
+				if (!SaveProject(saveFileDialog.FileName))
+				{
+					MessageBox.Show("プロジェクトを保存できませんでした。", this.Text);
+				}
 			}
 		}
 
@@ -386,7 +393,11 @@ namespace RalveLor
 			if (File.Exists(projectFilename))
 			{
 				var project = new RalveLorProject();
-				project.Load(projectFilename);
+				// A project that could not be read whole is not applied at all.
+				if (!project.Load(projectFilename))
+				{
+					return false;
+				}
 
 				//Importerの復元
 				for (int i = 0; i < cmbImporter.Items.Count; i++)

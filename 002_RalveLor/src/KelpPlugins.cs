@@ -30,19 +30,29 @@ namespace RalveLor
 			string import_name = typeof(IKelpPlugin).FullName;
 			foreach( var file in files )
 			{
-				// ファイルを開いて
-				var asm = Assembly.LoadFrom(file);
-				
-				// すべての型を探索し
-				foreach( var type in asm.GetTypes() )
+				// ネイティブのdllや、依存先の欠けたdllは読み飛ばす
+				try
 				{
-					// IKelpPluginインターフェースを継承してるクラスがあったら
-					if( type.IsClass && type.IsPublic && false == type.IsAbstract && type.GetInterface( import_name ) != null )
+					// ファイルを開いて
+					var asm = Assembly.LoadFrom(file);
+				
+					// すべての型を探索し
+					foreach( var type in asm.GetTypes() )
 					{
-						// インスタンスを作る
-						var plg = System.Activator.CreateInstance( type ) as IKelpPlugin;
-						this.plugins.Add( plg );
+						// IKelpPluginインターフェースを継承してるクラスがあったら
+						if( type.IsClass && type.IsPublic && false == type.IsAbstract && type.GetInterface( import_name ) != null )
+						{
+							// インスタンスを作る
+							var plg = System.Activator.CreateInstance( type ) as IKelpPlugin;
+							this.plugins.Add( plg );
+						}
 					}
+				}
+				catch( BadImageFormatException )
+				{
+				}
+				catch( ReflectionTypeLoadException )
+				{
 				}
 			}
 		}

@@ -37,6 +37,17 @@ public class JobTests
         Assert.Equal(new[] { "NyoFilter", "PericaFilter", "ReplaceStrTxtFilter" },
             Sample.Find<ListBox>(form, "lstPassiveFilters").Items.Cast<object>().Select(f => f.GetType().Name).OrderBy(n => n));
         Assert.StartsWith("[XMLExporter.dll]", (string)Sample.Find<ListBox>(form, "lstPlugins").Items[0]);
+
+        string native = Path.Combine(Path.GetDirectoryName(typeof(KelpPlugins).Assembly.Location), "native.dll");
+        File.WriteAllBytes(native, new byte[64]);
+        try
+        {
+            Assert.Equal(1, new KelpPlugins().Count);
+        }
+        finally
+        {
+            File.Delete(native);
+        }
     }
 
     [Fact]
@@ -196,7 +207,11 @@ public class JobTests
     {
         var exporter = Converter<StandardXHTML11Exporter>();
         exporter.GetConverterSetting().ResetSetting();
-        Sample.Import("!Doc\n*One\nA\n*Two\nB\n");
+        var setting = (Control)exporter.GetConverterSetting();
+        Sample.Find<TextBox>(setting, "txtFooterPrototype").Text += "${XHTMLHREF(OUTLINE(NEXT))}";
+        var replacements = Sample.Find<DataGridView>(setting, "dgReplacement");
+        replacements.Rows[2].SetValues("CSS", "b.css");
+        Sample.Import("!Doc\n*One\nA\n*Two & <b>\nB\n");
         string dir = Sample.NewDir();
 
         converter.ApplyExporterParameter(exporter, dir);
@@ -205,6 +220,8 @@ public class JobTests
         string first = File.ReadAllText(Path.Combine(dir, "file_1.html"));
         string second = File.ReadAllText(Path.Combine(dir, "file_2.html"));
         Assert.Contains("<title>Doc One - </title>", first);
+        Assert.Contains("href=\"b.css\"", first);
+        Assert.Contains("<a href=\"file_2.html\">Two &amp; &lt;b&gt;</a>", first);
         Assert.Contains("<link rel=\"next\" href=\"file_2.html\"/>", first);
         Assert.Contains("<h1 id=\"h\">Doc</h1>\r\n<div class=\"Chapter\">\r\n<h2 id=\"h_1\">One</h2>\r\n<p>A</p>\r\n</div>\r\n</div>\r\n", first);
         Assert.Contains("<a href=\"file_2.html\">| 次へ</a>", first);

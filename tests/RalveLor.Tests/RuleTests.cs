@@ -16,9 +16,10 @@ public class RuleTests
     [Fact]
     public void ImporterKeepsEscapedAndUnmatchedMarksAsText()
     {
-        Block block = Sample.Import("!Doc\n\\{a\\} b| \\\\ +open\n{r(b}c\n");
+        Block block = Sample.Import("!Doc\n\\{a\\} b| \\\\ +open\n{r(b}c\n:t\\erm|desc\n");
 
-        Assert.Equal("@SECTION{@HEADING{Doc}@PARAGRAPH{{a} b| \\ @EMPHASIS{open}}@PARAGRAPH{@RUBY{r@BRACKET{b}}c}}", block.ToString());
+        Assert.Equal("@SECTION{@HEADING{Doc}@PARAGRAPH{{a} b| \\ @EMPHASIS{open}}@PARAGRAPH{@RUBY{r@BRACKET{b}}c}"
+            + "@DEFINITION{@DEFINITIONTERM{term}@DEFINITIONDESCR{desc}}}", block.ToString());
     }
 
     [Fact]

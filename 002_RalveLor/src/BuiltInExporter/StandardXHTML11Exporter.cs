@@ -140,8 +140,7 @@ namespace RalveLor.BuiltInExporter
 			if (previous is SectionBlock)
 			{
 				string filename = getFilename(previous, -1);
-				// The title goes into the markup without entity replacement.
-				result = string.Format("<a href=\"{0}\">{1}</a>", filename, ((SectionBlock)previous).Title);
+				result = string.Format("<a href=\"{0}\">{1}</a>", filename, replaceEntityChar(((SectionBlock)previous).Title));
 			}
 			return result;
 		}
@@ -155,7 +154,7 @@ namespace RalveLor.BuiltInExporter
 			if (next is SectionBlock)
 			{
 				string filename = getFilename(next, 1);
-				result = string.Format("<a href=\"{0}\">{1}</a>", filename, ((SectionBlock)next).Title);
+				result = string.Format("<a href=\"{0}\">{1}</a>", filename, replaceEntityChar(((SectionBlock)next).Title));
 			}
 			return result;
 		}

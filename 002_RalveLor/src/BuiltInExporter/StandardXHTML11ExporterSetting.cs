@@ -94,10 +94,11 @@ namespace RalveLor.BuiltInExporter
                 {
                     rep = "";
                 }
-                // Rows with an empty tag are skipped, while an empty replacement is kept.
+                // Rows with an empty tag are skipped, while an empty replacement is kept. A tag
+                // entered in two rows takes the lower row's replacement.
                 if (str != "")
                 {
-                    dic.Add(str, rep);
+                    dic[str] = rep;
                 }
             }
             param.Replacement = dic;

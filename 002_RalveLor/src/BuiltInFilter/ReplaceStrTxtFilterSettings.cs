@@ -154,14 +154,16 @@ namespace RalveLor.BuiltInFilter
 		/// </summary>
 		void btnSelect_Click(object sender, EventArgs e)
 		{
-			var dlg = new OpenFileDialog();
-			dlg.Filter = "テキストファイル(*.txt)|*.txt|すべてのファイル|*";
-			dlg.FilterIndex = 0;
-			dlg.Title = "ReplaceStr.txtの場所を指定";
-			
-			if( dlg.ShowDialog() == DialogResult.OK )
+			using( var dlg = new OpenFileDialog() )
 			{
-				this.txtFilename.Text = dlg.FileName;
+				dlg.Filter = "テキストファイル(*.txt)|*.txt|すべてのファイル|*";
+				dlg.FilterIndex = 0;
+				dlg.Title = "ReplaceStr.txtの場所を指定";
+				
+				if( dlg.ShowDialog() == DialogResult.OK )
+				{
+					this.txtFilename.Text = dlg.FileName;
+				}
 			}
 		}
 	}

@@ -451,6 +451,11 @@ namespace RalveLor.BuiltInImporter
                         break;
                     }
                 }
+                else
+                {
+                    // A backslash escapes only the one character after it.
+                    escaped = false;
+                }
 
             }
 
@@ -663,7 +668,8 @@ namespace RalveLor.BuiltInImporter
                     // A closer with no open mark for it on this line is kept as plain text.
                     if (openHistory.Contains(chr))
                     {
-                        if (importTokenChar[mode]) { dt += chr; }
+                        // Only the level whose own mark this closer ends keeps the bracket.
+                        if (importTokenChar[mode] && openHistory.Peek() == chr) { dt += chr; }
                         if (dt != "")
                         {
                             StringNode tp = new StringNode(dt);
