@@ -211,7 +211,7 @@ namespace XMLExporter
 			string className = "";
 			if (!string.IsNullOrEmpty(block.ClassName))
 			{
-				className = " class=\"" + block.ClassName + "\"";
+				className = " class=\"" + entityEscape(block.ClassName) + "\"";
 			}
 
 			// A block with no Parent always becomes a <Root> element, with its real type kept in
