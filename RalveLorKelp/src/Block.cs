@@ -123,7 +123,7 @@ namespace RalveLor.Kelp
                 }
                 else
                 {
-                    return this as Block;
+                    return this;
                 }
             }
         }
@@ -306,7 +306,7 @@ namespace RalveLor.Kelp
 
             ret += "}";
 
-            return ret as string;
+            return ret;
         }
 
         /// <summary>

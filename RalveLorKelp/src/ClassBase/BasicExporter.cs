@@ -86,7 +86,7 @@ namespace RalveLor.Kelp.ClassBase
         {
             get
             {
-                return (ExportParameter)param;
+                return param;
             }
             set
             {

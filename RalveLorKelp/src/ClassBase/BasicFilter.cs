@@ -65,7 +65,7 @@ namespace RalveLor.Kelp.ClassBase
         {
             get
             {
-                return (FilterParameter)param;
+                return param;
             }
             set
             {

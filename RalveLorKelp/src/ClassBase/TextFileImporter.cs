@@ -28,7 +28,7 @@ namespace RalveLor.Kelp.ClassBase
                 try
                 {
                     // An unknown encoding name falls back to UTF-8 instead of failing.
-                    encoding = Encoding.GetEncoding(param.Encoding) as Encoding;
+                    encoding = Encoding.GetEncoding(param.Encoding);
                 }
                 catch (Exception)
                 {
