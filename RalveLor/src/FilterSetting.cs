@@ -19,12 +19,12 @@ namespace RalveLor
         private void deploy()
         {
             // Without a settings object, the filter panel stays empty.
-            IKelpConverterSettings ref1 = this.filter.GetConverterSetting();
-            if (ref1 != null)
+            IKelpConverterSettings settings = this.filter.GetConverterSetting();
+            if (settings != null)
             {
-                Control ref2 = ref1.GetSettingControle();
-                ref2.Dock = DockStyle.Fill;
-                this.panelForFilter.Controls.Add(ref2);
+                Control control = settings.GetSettingControle();
+                control.Dock = DockStyle.Fill;
+                this.panelForFilter.Controls.Add(control);
             }
         }
 
@@ -32,10 +32,10 @@ namespace RalveLor
         {
             // Settings are fetched anew on each call; a filter without settings makes Apply and
             // Revert do nothing.
-            IKelpConverterSettings ref1 = this.filter.GetConverterSetting();
-            if (ref1 != null)
+            IKelpConverterSettings settings = this.filter.GetConverterSetting();
+            if (settings != null)
             {
-                ref1.ApplySetting();
+                settings.ApplySetting();
             }
         }
         /// <summary>
@@ -50,10 +50,10 @@ namespace RalveLor
 
         public void Revert()
         {
-            IKelpConverterSettings ref1 = this.filter.GetConverterSetting();
-            if (ref1 != null)
+            IKelpConverterSettings settings = this.filter.GetConverterSetting();
+            if (settings != null)
             {
-                ref1.ResetSetting();
+                settings.ResetSetting();
             }
         }
         public void Cancel()

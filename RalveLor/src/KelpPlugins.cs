@@ -27,7 +27,7 @@ namespace RalveLor
 			// Finds DLLs in the program's own folder, not the working directory.
 			var files = Directory.GetFiles(dir, "*.dll");
 			
-			string import_name = typeof(IKelpPlugin).FullName;
+			string pluginInterfaceName = typeof(IKelpPlugin).FullName;
 			foreach( var file in files )
 			{
 				// ネイティブのdllや、依存先の欠けたdllは読み飛ばす
@@ -40,7 +40,7 @@ namespace RalveLor
 					foreach( var type in asm.GetTypes() )
 					{
 						// IKelpPluginインターフェースを継承してるクラスがあったら
-						if( type.IsClass && type.IsPublic && false == type.IsAbstract && type.GetInterface( import_name ) != null )
+						if( type.IsClass && type.IsPublic && false == type.IsAbstract && type.GetInterface( pluginInterfaceName ) != null )
 						{
 							// インスタンスを作る
 							var plg = System.Activator.CreateInstance( type ) as IKelpPlugin;

@@ -45,8 +45,8 @@ namespace RalveLor
 				projSave.Importer = this.ActiveImporter.ID;
 				projSave.Exporter = this.ActiveExporter.ID;
 				
-				var iopram = this.ActiveImporter.Parameter;
-				var expparam = this.ActiveExporter.Parameter;
+				var importParam = this.ActiveImporter.Parameter;
+				var exportParam = this.ActiveExporter.Parameter;
 				
 				StringWriter sw = new StringWriter(sb);
 				
@@ -56,12 +56,12 @@ namespace RalveLor
 				// filter project. Load reads the parts back by this index.
 				sb.Append(RalveLorProject.separator);
 				
-				serializer = new XmlSerializer(iopram.GetType());
-				serializer.Serialize(sw, iopram);
+				serializer = new XmlSerializer(importParam.GetType());
+				serializer.Serialize(sw, importParam);
 				sb.Append(RalveLorProject.separator);
 				
-				serializer = new XmlSerializer(expparam.GetType());
-				serializer.Serialize(sw, expparam);
+				serializer = new XmlSerializer(exportParam.GetType());
+				serializer.Serialize(sw, exportParam);
 				sb.Append(RalveLorProject.separator);
 				
 				serializer = new XmlSerializer(this.FilterProject.GetType());

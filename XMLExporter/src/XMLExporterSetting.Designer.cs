@@ -71,7 +71,7 @@ namespace XMLExporter
             this.XSLTFilename.Name = "XSLTFilename";
             this.XSLTFilename.Size = new System.Drawing.Size(240, 20);
             this.XSLTFilename.TabIndex = 3;
-            this.XSLTFilename.TextChanged += new System.EventHandler(this.comboBox2_TextChanged);
+            this.XSLTFilename.TextChanged += new System.EventHandler(this.XSLTFilename_TextChanged);
             // 
             // XMLExporterSetting
             // 

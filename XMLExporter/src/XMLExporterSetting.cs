@@ -59,7 +59,7 @@ namespace XMLExporter
 		/// Each edit of the stylesheet box goes straight into XSLTFilename, which Export writes
 		/// into the xml-stylesheet line when it is not empty.
 		/// </summary>
-		private void comboBox2_TextChanged(object sender, EventArgs e)
+		private void XSLTFilename_TextChanged(object sender, EventArgs e)
 		{
 			((XMLExporterParameter)this.myConverter.Parameter).XSLTFilename = XSLTFilename.Text;
 		}

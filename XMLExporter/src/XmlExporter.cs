@@ -30,12 +30,12 @@ namespace XMLExporter
 		/// <summary>
 		/// 書き出し用パラメータ
 		/// </summary>
-		private XMLExporterParameter p = new XMLExporterParameter();
+		private XMLExporterParameter param = new XMLExporterParameter();
 
 		/// <summary>
 		/// 書き出しSettingUIオブジェクト
 		/// </summary>
-		private XMLExporterSetting s;
+		private XMLExporterSetting setting;
 
 		/// <summary>改行の前に入るブロックの型のコレクション</summary>
 		private readonly Type[] breakBeforOpenBlocks = {typeof(SectionBlock), typeof(ParagraphBlock)};
@@ -105,7 +105,7 @@ namespace XMLExporter
 		{
 			get
 			{
-				return this.p;
+				return this.param;
 			}
 			set
 			{
@@ -114,8 +114,8 @@ namespace XMLExporter
 				// new values.
 				if (value is XMLExporterParameter)
 				{
-					this.p = value as XMLExporterParameter;
-					if (this.s != null) this.s.UpdateControle();
+					this.param = value as XMLExporterParameter;
+					if (this.setting != null) this.setting.UpdateControle();
 				}
 				else
 				{
@@ -143,13 +143,13 @@ namespace XMLExporter
 			// The declaration says utf-8. File.WriteAllText with no encoding argument also writes
 			// UTF-8, so the two agree.
 			stb.Append("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
-			if (!string.IsNullOrEmpty(this.p.XSLTFilename)) 
-				stb.Append("\r\n<?xml-stylesheet type=\"text/xsl\" href=\"" + this.p.XSLTFilename + "\"?>");
+			if (!string.IsNullOrEmpty(this.param.XSLTFilename)) 
+				stb.Append("\r\n<?xml-stylesheet type=\"text/xsl\" href=\"" + this.param.XSLTFilename + "\"?>");
 			// The root starts with an empty indent, and each nested level adds one tab. Text nodes
 			// are written inline, with no indent.
 			exportBlocks(topLevelBlock, stb, "", "\t");
 
-			string outputFilename = this.p.Target;
+			string outputFilename = this.param.Target;
 			// An empty Target falls back to "export.xml", a relative path resolved against the
 			// process's current working directory.
 			if (string.IsNullOrEmpty(outputFilename)) outputFilename = "export.xml";
@@ -171,11 +171,11 @@ namespace XMLExporter
 		{
 			// The panel is created once and reused, so the Parameter setter can refresh the same
 			// instance.
-			if (this.s == null)
+			if (this.setting == null)
 			{
-				this.s = new XMLExporterSetting(this);
+				this.setting = new XMLExporterSetting(this);
 			}
-			return this.s;
+			return this.setting;
 		}
 		#region 変換状態通知処理　ここから
 

@@ -118,8 +118,8 @@ namespace RalveLor.BuiltInExporter
 		private void sectionProcesser(Block current, StringBuilder stb)
 		{
 			// ブロックの階層数に応じて、階層化テキストの階層数を合わせる。
-			SectionBlock sectitle = current as SectionBlock;
-			int deep = sectitle.GetLayerdDepth();
+			SectionBlock section = current as SectionBlock;
+			int deep = section.GetLayerdDepth();
 			// Depth 3 gives "***". Depth 0 has no asterisk form, so "!" is written instead.
 			if (deep == 0) {
 				// 規約外の階層数の指定。

@@ -269,9 +269,9 @@ namespace RalveLor.BuiltInExporter
 			}
 			else
 			{
-				foreach (Block chilidren in checkBlock.Children)
+				foreach (Block child in checkBlock.Children)
 				{
-					createProcessList(chilidren);
+					createProcessList(child);
 				}
 			}
 		}
@@ -438,9 +438,9 @@ namespace RalveLor.BuiltInExporter
 		private void exportChildBlock(Block bx, StringBuilder stb)
 		{
 
-			foreach (Block children in bx.Children)
+			foreach (Block child in bx.Children)
 			{
-				exportBlock(children, stb);
+				exportBlock(child, stb);
 			}
 		}
 
@@ -485,12 +485,12 @@ namespace RalveLor.BuiltInExporter
 			}
 
 			stb.Append("<div" + ClassName + ">\r\n");
-			foreach (Block children in bx.Children)
+			foreach (Block child in bx.Children)
 			{
 				// Only the first child is wrapped in the heading; later children follow as the
 				// section body.
-				if (first) stb.Append("<h" + hn + getAttrString("id", getSectionBlockID(bx as SectionBlock)) + ">");
-				exportBlock(children, stb);
+				if (first) stb.Append("<h" + hn + getAttrString("id", getSectionBlockID(sectionblock)) + ">");
+				exportBlock(child, stb);
 				if (first)
 				{
 					stb.Append("</h" + hn + ">\r\n");
@@ -558,22 +558,22 @@ namespace RalveLor.BuiltInExporter
 			string ClassName = "";
 			bool headerBlock = true;
 
-			foreach (Block children in bx.Children)
+			foreach (Block child in bx.Children)
 			{
 				// The first child is the base text; each later BracketBlock supplies either the
 				// reading or a class.
 				if (headerBlock)
 				{
 					StringBuilder temp = new StringBuilder();
-					exportBlock(children, temp);
+					exportBlock(child, temp);
 					ruby += temp.ToString();
 					headerBlock = false;
 				}
-				else if (children is BracketBlock)
+				else if (child is BracketBlock)
 				{
 					//クラス名指定があった場合はクラス名指定をコンフィグレーションに回し
 					//値のみをタグに挿入する
-					string rubyTxt = replaceEntityChar(children.GetContent());
+					string rubyTxt = replaceEntityChar(child.GetContent());
 					// Bracket content starting with @ names a class for the ruby element instead
 					// of reading text; a later @ bracket overrides an earlier one.
 					if (rubyTxt.StartsWith("@"))
@@ -582,7 +582,7 @@ namespace RalveLor.BuiltInExporter
 					}
 					else
 					{
-						foreach (Block rubyBlock in children.Children)
+						foreach (Block rubyBlock in child.Children)
 						{
 							StringBuilder temp = new StringBuilder();
 							exportBlock(rubyBlock, temp);

@@ -38,11 +38,11 @@ namespace RalveLor.BuiltInExporter
             this.txtFooterPrototype.Text = param.FooterTemplate;
             // Clearing first keeps rows from an earlier load from piling up under the new ones.
             this.dgcReplacement.DataGridView.Rows.Clear();
-            foreach (string td in param.Replacement.Keys)
+            foreach (string tag in param.Replacement.Keys)
             {
                 // Each dictionary entry becomes one row, with the tag in the first cell and the
                 // replacement in the second.
-                this.dgcReplacement.DataGridView.Rows.Add(new object[] { td, param.Replacement[td] });
+                this.dgcReplacement.DataGridView.Rows.Add(new object[] { tag, param.Replacement[tag] });
             }
         }
 
@@ -73,13 +73,13 @@ namespace RalveLor.BuiltInExporter
             SerializableDictionary<string, string> dic = new SerializableDictionary<string, string>();
             string str;
             string rep;
-            foreach (DataGridViewRow td in this.dgcReplacement.DataGridView.Rows)
+            foreach (DataGridViewRow row in this.dgcReplacement.DataGridView.Rows)
             {
                 try
                 {
                     // An empty cell, including the grid's new-row line, has a null Value, so
                     // ToString throws and the tag falls back to "".
-                    str = td.Cells[0].Value.ToString();
+                    str = row.Cells[0].Value.ToString();
                 }
                 catch
                 {
@@ -88,7 +88,7 @@ namespace RalveLor.BuiltInExporter
                 try
                 {
 
-                    rep = td.Cells[1].Value.ToString();
+                    rep = row.Cells[1].Value.ToString();
                 }
                 catch
                 {

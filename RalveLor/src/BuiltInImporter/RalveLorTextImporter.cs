@@ -129,13 +129,13 @@ namespace RalveLor.BuiltInImporter
             // With none, an empty anonymous section is returned.
             foreach (IKelpImporter imp in CrossConverter.Instance.Importers)
             {
-                IKelpPartialImporter ipkI = imp as IKelpPartialImporter;
+                IKelpPartialImporter partialImporter = imp as IKelpPartialImporter;
 
-                if (ipkI != null)
+                if (partialImporter != null)
                 {
-                    if (ipkI.IsPartialImportable(code))
+                    if (partialImporter.IsPartialImportable(code))
                     {
-                        return ipkI.PartialParse(lines, start, end, this);
+                        return partialImporter.PartialParse(lines, start, end, this);
                     }
                 }
             }
@@ -177,37 +177,37 @@ namespace RalveLor.BuiltInImporter
 
             // Depth is the run of the leading mark, so "***Title" gives 3 and the heading "Title".
             // A bare "***" makes a section without a heading.
-            int dt = getHeadingDepth(trimed);
+            int depth = getHeadingDepth(trimed);
             if (outline != null)
             {
                 SectionBlock newone = new SectionBlock();
                 newone.SourceFileName = param.Target;
                 newone.SourceFileLineNumber = lineNo;
 
-                string ss = getHeadingString(trimed);
-                if(ss != "")
+                string title = getHeadingString(trimed);
+                if(title != "")
                 {
                     Block heading = new SectionHeadingBlock();
                     heading.SourceFileName = param.Target;
                     heading.SourceFileLineNumber = lineNo;
                     newone.AddChild(heading);
                     string dtt = "";
-                    resolveLayer(heading, ss, 0, ref dtt);
+                    resolveLayer(heading, title, 0, ref dtt);
                 }
 
                 // Skipped levels are filled with anonymous sections. Under a section whose
                 // GetLayerdDepth is 1, "****" adds two anonymous sections before the new one.
-                while (dt > outline.GetLayerdDepth() + 1)
+                while (depth > outline.GetLayerdDepth() + 1)
                 {
-                    SectionBlock ba = new AnonemouseSectionBlock();
-                    ba.SourceFileName = param.Target;
-                    ba.SourceFileLineNumber = lineNo;
-                    outline.AddChild(ba);
-                    outline = ba;
+                    SectionBlock anonymous = new AnonemouseSectionBlock();
+                    anonymous.SourceFileName = param.Target;
+                    anonymous.SourceFileLineNumber = lineNo;
+                    outline.AddChild(anonymous);
+                    outline = anonymous;
                 }
                 // The same or a shallower depth climbs until the new section sits one level below.
                 // "**" under a depth-3 section climbs to the depth-1 section.
-                while (dt <= outline.GetLayerdDepth())
+                while (depth <= outline.GetLayerdDepth())
                 {
                     outline = outline.GetUpperBlock();
                 }
@@ -301,11 +301,11 @@ namespace RalveLor.BuiltInImporter
                 container = t;
             }
 
-            Block container2 = new ListItemBlock();
-            container.AddChild(container2);
+            Block item = new ListItemBlock();
+            container.AddChild(item);
 
             string dtt = "";
-            resolveLayer(container2, data, depth, ref dtt);
+            resolveLayer(item, data, depth, ref dtt);
 
             // Lists do not change the current section.
             return outline;
@@ -329,11 +329,11 @@ namespace RalveLor.BuiltInImporter
                 container = t;
             }
 
-            Block container2 = new ListItemBlock();
-            container.AddChild(container2);
+            Block item = new ListItemBlock();
+            container.AddChild(item);
 
             string dtt = "";
-            resolveLayer(container2, data, depth, ref dtt);
+            resolveLayer(item, data, depth, ref dtt);
 
             return outline;
         }

@@ -216,10 +216,10 @@ namespace RalveLor.Kelp.Interface
         /// </summary>
         private string replaceOutline(Block current)
         {
-            SectionBlock Block = current as SectionBlock;
-            if (Block != null)
+            SectionBlock section = current as SectionBlock;
+            if (section != null)
             {
-                return Block.Title;
+                return section.Title;
             }
             return "";
         }
